@@ -226,20 +226,21 @@ public class AdsManager : MonoBehaviour {
 
     //reward based video start===============================
     public void RequestRewardBasedVideo(string rewardedID) {
-        // RewardBasedVideoAd.Instance is shared. The += lines add handlers on every call,
-        // including the reloads from ShowRewardBasedVideo and HandleRewardBasedVideoClosed.
-        rewardBasedVideo = RewardBasedVideoAd.Instance;
+        // RewardBasedVideoAd.Instance is shared. The handlers are added on the first call only,
+        // so the reloads from ShowRewardBasedVideo and HandleRewardBasedVideoClosed reuse them.
         string adUnitId = rewardedID;
         // Stored so those later reloads reuse the same unit id.
         rewardedVideoID = rewardedID;
-        rewardBasedVideo = RewardBasedVideoAd.Instance;
-        rewardBasedVideo.OnAdLoaded += this.HandleRewardBasedVideoLoaded;
-        rewardBasedVideo.OnAdFailedToLoad += this.HandleRewardBasedVideoFailedToLoad;
-        rewardBasedVideo.OnAdOpening += this.HandleRewardBasedVideoOpened;
-        rewardBasedVideo.OnAdStarted += this.HandleRewardBasedVideoStarted;
-        rewardBasedVideo.OnAdRewarded += this.HandleRewardBasedVideoRewarded;
-        rewardBasedVideo.OnAdClosed += this.HandleRewardBasedVideoClosed;
-        rewardBasedVideo.OnAdLeavingApplication += this.HandleRewardBasedVideoLeftApplication;
+        if (rewardBasedVideo == null) {
+            rewardBasedVideo = RewardBasedVideoAd.Instance;
+            rewardBasedVideo.OnAdLoaded += this.HandleRewardBasedVideoLoaded;
+            rewardBasedVideo.OnAdFailedToLoad += this.HandleRewardBasedVideoFailedToLoad;
+            rewardBasedVideo.OnAdOpening += this.HandleRewardBasedVideoOpened;
+            rewardBasedVideo.OnAdStarted += this.HandleRewardBasedVideoStarted;
+            rewardBasedVideo.OnAdRewarded += this.HandleRewardBasedVideoRewarded;
+            rewardBasedVideo.OnAdClosed += this.HandleRewardBasedVideoClosed;
+            rewardBasedVideo.OnAdLeavingApplication += this.HandleRewardBasedVideoLeftApplication;
+        }
         this.rewardBasedVideo.LoadAd(createAdRequest(), adUnitId);
     }
 

@@ -1,0 +1,8 @@
+using UnityEngine;
+
+namespace BRIDAVEX
+{
+	public class TireParticleEmitter : MonoBehaviour
+	{
+	}
+}
