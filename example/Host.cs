@@ -29,13 +29,15 @@ public static class Host
 		}
 	}
 
-	/// <summary>The managers that live for the whole game, and every ad network initialised with
-	/// placeholder ids, as the game's first scene does in its Start.</summary>
+	/// <summary>The game's first scene, with the managers that live for the whole game, then every
+	/// ad network initialised with placeholder ids, as that scene does in its Start.</summary>
 	public static void Boot ()
 	{
+		SceneManager.scenes ["0"] = BuildFirst;
+		SceneManager.loadedScene = "0";
 		SceneManager.scenes ["4"] = BuildLevel;
-		new GameObject ("GameManager").AddComponent<GameManager> ();
-		AdsManager ads = new GameObject ("AdsManager").AddComponent<AdsManager> ();
+		BuildFirst ();
+		AdsManager ads = AdsManager.Instance;
 		ads.initAdmobBanner ("admob-banner");
 		ads.initAdmobInterstitial ("admob-interstitial");
 		ads.RequestRewardBasedVideo ("admob-rewarded");
@@ -48,6 +50,13 @@ public static class Host
 		ads.LoadApLovinRewardedVideo ();
 		ads.InitHeyzap ("heyzap-publisher");
 		ads.initAdcolonyAds ("adcolony-zone", "adcolony-app");
+	}
+
+	/// <summary>Loaded again (load 0), its managers find the first ones and destroy themselves.</summary>
+	static void BuildFirst ()
+	{
+		new GameObject ("GameManager").AddComponent<GameManager> ();
+		new GameObject ("AdsManager").AddComponent<AdsManager> ();
 	}
 
 	/// <summary>One object for every object field of gamecntroler, named after it (array entries
@@ -152,6 +161,10 @@ public static class Host
 	{
 		Console.WriteLine ("scene " + SceneManager.loadedScene + ", timeScale " + Time.timeScale + ", audio paused " + AudioListener.pause
 			+ ", prefs Level " + PlayerPrefs.GetInt ("Level") + " levelConditions " + PlayerPrefs.GetInt ("levelConditions"));
+		Console.WriteLine ("managers: " + Object.FindObjectsOfType<AdsManager> ().Length + " AdsManager, " + Object.FindObjectsOfType<GameManager> ().Length + " GameManager");
+		CameraAnim anim = Object.FindObjectOfType<CameraAnim> ();
+		if (anim != null)
+			Console.WriteLine ("intro camera on " + anim.Camera.activeSelf + ", main camera on " + anim.MainCamera.activeSelf);
 		gamecntroler gc = Object.FindObjectOfType<gamecntroler> ();
 		if (gc == null)
 			return;

@@ -54,6 +54,10 @@ namespace UnityEngine
 		{
 			return (T)FindObjectOfType (typeof(T));
 		}
+		public static T[] FindObjectsOfType<T> () where T : Object
+		{
+			return PlayerLoop.objects.Where (g => g.activeSelf).SelectMany (g => g.components).OfType<T> ().ToArray ();
+		}
 	}
 
 	public class GameObject : Object
