@@ -14,7 +14,7 @@ public class AdsTests : GameTest
 		Level (1);
 		Assert.True (copy == null);
 		Assert.True (first != null);
-		typeof(AdsManager).GetField ("_instance", System.Reflection.BindingFlags.Static | System.Reflection.BindingFlags.NonPublic).SetValue (null, null);
+		SetPrivate (typeof(AdsManager), null, "_instance", null);
 		Assert.Same (first, AdsManager.Instance);
 	}
 
@@ -43,7 +43,7 @@ public class AdsTests : GameTest
 	[Fact]
 	public void InterstitialWithNothingLoadedShowsNothing ()
 	{
-		typeof(AdsManager).GetField ("interstitial", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).SetValue (Ads, new InterstitialAd ("unloaded"));
+		SetPrivate (typeof(AdsManager), Ads, "interstitial", new InterstitialAd ("unloaded"));
 		Ads.ShowInterstitail ();
 		Assert.Empty (Shown ());
 	}
@@ -66,7 +66,7 @@ public class AdsTests : GameTest
 	[Fact]
 	public void RewardedVideoNotReadyLoadsAndSaysSo ()
 	{
-		typeof(AdsManager).GetField ("rewardBasedVideo", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).SetValue (Ads, new RewardBasedVideoAd ());
+		SetPrivate (typeof(AdsManager), Ads, "rewardBasedVideo", new RewardBasedVideoAd ());
 		Ads.ShowRewardBasedVideo ();
 		Assert.Contains ("Reward based video ad is not ready yet.", log.ToString ());
 		Assert.Empty (Shown ());

@@ -60,6 +60,11 @@ public abstract class GameTest
 		return (T)owner.GetType ().GetField (field, BindingFlags.Instance | BindingFlags.NonPublic).GetValue (owner);
 	}
 
+	protected static void SetPrivate (System.Type type, object owner, string field, object value)
+	{
+		type.GetField (field, BindingFlags.Static | BindingFlags.Instance | BindingFlags.NonPublic).SetValue (owner, value);
+	}
+
 	protected static void Near (Vector3 expected, Vector3 actual)
 	{
 		Assert.True ((expected - actual).magnitude < 0.01f, expected + " != " + actual);
