@@ -31,11 +31,6 @@ namespace UnityEngine
 		{
 			return !(a == b);
 		}
-		public override string ToString ()
-		{
-			return name;
-		}
-
 		/// <summary>Takes effect at the end of the frame.</summary>
 		public static void Destroy (Object obj)
 		{
