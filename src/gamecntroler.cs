@@ -84,7 +84,7 @@ public class gamecntroler : MonoBehaviour
 	public GameObject trigringobj2;
 	int playerindex;
 	private int sceneindex = 4;
-	int valueis = 0;
+	int levelNumber = 0;
     public GameObject pausebtn;
 
 	/// <summary>
@@ -216,7 +216,7 @@ public class gamecntroler : MonoBehaviour
 
 		// Level number from 1 to 10; it selects the start pose, the levelsdata entry (number minus
 		// one), the star times and, later, the goal trigger position.
-		valueis = PlayerPrefs.GetInt ("levelConditions");
+		levelNumber = PlayerPrefs.GetInt ("levelConditions");
 		// In scene 0, controls are first hidden and time frozen, but DeactiveDialogueBox at the
 		// end of this branch sets timeScale back to 1, raises all the state flags and shows the
 		// controls. The net result is a running level.
@@ -270,7 +270,7 @@ public class gamecntroler : MonoBehaviour
 
 		if (GameManager.instance.Scene == 0) {
 			// Level 1 never assigns leveltime, so it keeps its default of 0.
-			if (valueis == 1) {
+			if (levelNumber == 1) {
 				leveltext.text = "1";
 			
 				Main_player.transform.position = new Vector3 (533.146f, 1, 473.04f);
@@ -283,7 +283,7 @@ public class gamecntroler : MonoBehaviour
 				timemangerobj.GetComponent<timeManager> ().ThirdStarTime = 50f;
 
 			}
-			if (valueis == 2) {
+			if (levelNumber == 2) {
 				leveltime = 60f;
 				leveltext.text = "2";
 				Main_player.transform.position = new Vector3 (345.6935f, 1f, 208.8116f);
@@ -296,7 +296,7 @@ public class gamecntroler : MonoBehaviour
 				timemangerobj.GetComponent<timeManager> ().ThirdStarTime = 55f;
 			}
 
-			if (valueis == 3) {
+			if (levelNumber == 3) {
 				leveltime = 80f;
 				leveltext.text = "3";
 				Main_player.transform.position = new Vector3 (-322.77f, 11.48f, 269.4124f);
@@ -307,7 +307,7 @@ public class gamecntroler : MonoBehaviour
 				timemangerobj.GetComponent<timeManager> ().ThirdStarTime = 55f;
 
 			}
-			if (valueis == 4) {
+			if (levelNumber == 4) {
 				leveltime = 120f;
 				leveltext.text = "4";
 				Main_player.transform.position = new Vector3 (533.146f, 1f, 473.04f);
@@ -318,7 +318,7 @@ public class gamecntroler : MonoBehaviour
 				timemangerobj.GetComponent<timeManager> ().ThirdStarTime = 55f;
 
 			}
-			if (valueis == 5) {
+			if (levelNumber == 5) {
 				leveltime = 140f;
 				leveltext.text = "5";
 				Main_player.transform.position = new Vector3 (-322.77f, 11.48f, 269.4124f);
@@ -329,7 +329,7 @@ public class gamecntroler : MonoBehaviour
 				timemangerobj.GetComponent<timeManager> ().ThirdStarTime = 55f;
 
 			}
-			if (valueis == 6) {
+			if (levelNumber == 6) {
 				leveltime = 180f;
 				leveltext.text = "6";
 				Main_player.transform.position = new Vector3 (345.6935f, 1f, 208.8116f);
@@ -342,7 +342,7 @@ public class gamecntroler : MonoBehaviour
 			}
 			// Level 8 is checked before 7. The branches are mutually exclusive, so the order has
 			// no effect.
-			if (valueis == 8) {
+			if (levelNumber == 8) {
 				leveltime = 290f;
 				leveltext.text = "8";
 				Main_player.transform.position = new Vector3 (-322.77f, 11.48f, 269.4124f);
@@ -352,7 +352,7 @@ public class gamecntroler : MonoBehaviour
 				timemangerobj.GetComponent<timeManager> ().SecondStarTime = 55f;
 				timemangerobj.GetComponent<timeManager> ().ThirdStarTime = 65f;
 			}
-			if (valueis == 7) {
+			if (levelNumber == 7) {
 				leveltime = 200f;
 				leveltext.text = "7";
 				Main_player.transform.position = new Vector3 (533.146f, 1f, 473.04f);
@@ -364,7 +364,7 @@ public class gamecntroler : MonoBehaviour
 			}
 			// Only levels 9 and 10 are chained with else-if; the earlier levels are independent
 			// ifs on the same value.
-			if (valueis == 9) {
+			if (levelNumber == 9) {
 				leveltime = 220f;
 				leveltext.text = "9";
 				Main_player.transform.position = new Vector3 (345.6935f, 1f, 208.8116f);
@@ -373,9 +373,9 @@ public class gamecntroler : MonoBehaviour
 				timemangerobj.GetComponent<timeManager> ().firstStarTime = 45f;
 				timemangerobj.GetComponent<timeManager> ().SecondStarTime = 55f;
 				timemangerobj.GetComponent<timeManager> ().ThirdStarTime = 65f;
-			} else if (valueis == 10) {
+			} else if (levelNumber == 10) {
 				leveltime = 240f;
-				leveltext.text = "" + valueis;
+				leveltext.text = "" + levelNumber;
 				Main_player.transform.position = new Vector3 (533.146f, 1f, 473.04f);
 				Main_player.transform.rotation = Quaternion.Euler (0, 180f, 0);
 				levelsdata [9].SetActive (true);
@@ -418,19 +418,19 @@ public class gamecntroler : MonoBehaviour
 		if (GameManager.instance.Scene == 0) {
 			// Levels 1, 4 and 7 share one goal position, levels 3, 5 and 8 share another, and
 			// levels 2, 6 and 9 share a third. Level 10 has its own position.
-			if (valueis == 1) {
+			if (levelNumber == 1) {
 				AudioListener.pause = false;
 				trigringobj.transform.position = new Vector3 (533.56f, 2.5f, -114.29f);
 
 			}
-			if (valueis == 2 && levelstartchk) {
+			if (levelNumber == 2 && levelstartchk) {
 				AudioListener.pause = false;
 				rccmaincamera.GetComponent<BRIDAVEX.VehicleCameraController> ().target = Main_player.transform;
 				Main_player.SetActive (true);
 				trigringobj.transform.position = new Vector3 (346.23f, 0.68f, -446.11f);
 
 			}
-			if (valueis == 3 && levelstartchk) {
+			if (levelNumber == 3 && levelstartchk) {
 				Main_player.SetActive (true);
 				AudioListener.pause = false;
 				rccmaincamera.GetComponent<BRIDAVEX.VehicleCameraController> ().target = Main_player.transform;
@@ -438,7 +438,7 @@ public class gamecntroler : MonoBehaviour
 				trigringobj.transform.position = new Vector3 (-322.78f, 0.68f, -255.68f);
 
 			}
-			if (valueis == 4 && levelstartchk) {
+			if (levelNumber == 4 && levelstartchk) {
 				Main_player.SetActive (true);
 				AudioListener.pause = false;
 				rccmaincamera.GetComponent<BRIDAVEX.VehicleCameraController> ().target = Main_player.transform;
@@ -446,7 +446,7 @@ public class gamecntroler : MonoBehaviour
 				trigringobj.transform.position = new Vector3 (533.56f, 2.5f, -114.29f);
 
 			}
-			if (valueis == 5 && levelstartchk) {
+			if (levelNumber == 5 && levelstartchk) {
 				Main_player.SetActive (true);
 				AudioListener.pause = false;
 				rccmaincamera.GetComponent<BRIDAVEX.VehicleCameraController> ().target = Main_player.transform;
@@ -454,7 +454,7 @@ public class gamecntroler : MonoBehaviour
 				trigringobj.transform.position = new Vector3 (-322.78f, 0.68f, -255.68f);
 
 			}
-			if (valueis == 6 && levelstartchk) {
+			if (levelNumber == 6 && levelstartchk) {
 				Main_player.SetActive (true);
 				AudioListener.pause = false;
 				rccmaincamera.GetComponent<BRIDAVEX.VehicleCameraController> ().target = Main_player.transform;
@@ -462,7 +462,7 @@ public class gamecntroler : MonoBehaviour
 				trigringobj.transform.position = new Vector3 (346.23f, 0.68f, -446.11f);
 
 			}
-			if (valueis == 7 && levelstartchk) {
+			if (levelNumber == 7 && levelstartchk) {
 				Main_player.SetActive (true);
 				AudioListener.pause = false;
 				rccmaincamera.GetComponent<BRIDAVEX.VehicleCameraController> ().target = Main_player.transform;
@@ -470,7 +470,7 @@ public class gamecntroler : MonoBehaviour
 				trigringobj.transform.position = new Vector3 (533.56f, 2.5f, -114.29f);
 
 			}
-			if (valueis == 8 && levelstartchk) {
+			if (levelNumber == 8 && levelstartchk) {
 				Main_player.SetActive (true);
 				AudioListener.pause = false;
 				rccmaincamera.GetComponent<BRIDAVEX.VehicleCameraController> ().target = Main_player.transform;
@@ -478,7 +478,7 @@ public class gamecntroler : MonoBehaviour
 				trigringobj.transform.position = new Vector3 (-322.78f, 0.68f, -255.68f);
 
 			}
-			if (valueis == 9) {
+			if (levelNumber == 9) {
 				if (levelstartchk) {
 
 
@@ -489,7 +489,7 @@ public class gamecntroler : MonoBehaviour
 					trigringobj.transform.position = new Vector3 (346.23f, 0.68f, -446.11f);
 
 				}
-			} else if (valueis == 10) {
+			} else if (levelNumber == 10) {
 				
 				if (levelstartchk) {
 					
