@@ -87,12 +87,12 @@ public class gamecntroler : MonoBehaviour
 	int levelNumber = 0;
     public GameObject pausebtn;
 
+	bool lavalreplycompltchk = true;
 	/// <summary>
 	/// True until the first waitforthreescnd run; Start also uses it to decide whether to offset
 	/// the car and start that coroutine. Update's drive/reverse swap stays off while it is true.
 	/// </summary>
-	bool lavalreplycompltchk = true;
-	bool heliobjchk = true;
+	bool waitingForStart = true;
 	/// <summary>
 	/// True while the driving controls are shown (ScaleChangetoOne) and false while hidden
 	/// (ScaleChangetoZero). Update only swaps the drive and reverse buttons while it is true, so
@@ -253,7 +253,7 @@ public class gamecntroler : MonoBehaviour
 		rccmaincamera.GetComponent<BRIDAVEX.VehicleCameraController> ().targetFixedPosition = innerCamera[GameManager.instance.carsno].transform;
 		rccmaincamera.GetComponent<BRIDAVEX.VehicleCameraController> ().smoothFollowSettings.distance = 6;
 		rccmaincamera.GetComponent<BRIDAVEX.VehicleCameraController> ().smoothFollowSettings.height = 3;
-		if (heliobjchk) {
+		if (waitingForStart) {
 
 
 			// The 4-unit x offset survives only when no later branch sets the position. That
@@ -401,16 +401,16 @@ public class gamecntroler : MonoBehaviour
 	}
 
 	/// <summary>
-	/// Runs once after the start delay. It turns on the main camera, clears heliobjchk so Update's
-	/// gear-button swap can run, and moves the goal trigger (trigringobj) to the spot for the
-	/// current level.
+	/// Runs once after the start delay. It turns on the main camera, clears waitingForStart so
+	/// Update's gear-button swap can run, and moves the goal trigger (trigringobj) to the spot for
+	/// the current level.
 	/// </summary>
 	IEnumerator waitforthreescnd (float waitTime)
 	{
 		yield return new WaitForSeconds (waitTime);
 		rccmaincamera.SetActive (true);
 
-		heliobjchk = false;
+		waitingForStart = false;
 		// Set just before the level checks below, so their levelstartchk conditions always hold
 		// here.
 		levelstartchk = true;
@@ -586,7 +586,7 @@ public class gamecntroler : MonoBehaviour
 		// Forces landscape on every frame, so any orientation change made elsewhere is undone by
 		// the next frame.
 		Screen.orientation = ScreenOrientation.Landscape;
-		if (!heliobjchk) {
+		if (!waitingForStart) {
 			// Once the start delay is over, for layouts other than 0, the gear slider picks the
 			// pedal. A value at or below 0 shows the drive image and race button; above 0 shows
 			// reverse and the brake button. Each button is hidden with both SetActive and a zero
