@@ -800,8 +800,8 @@ public class gamecntroler : MonoBehaviour
 	{
 		yield return new WaitForSeconds (waitTime);
 		AdsManager.Instance.ShowInterstitail ();
-		int current_level1 = PlayerPrefs.GetInt ("levelConditions");
-        PlayerPrefs.SetInt ("levelConditions", current_level1);
+		int current_level = PlayerPrefs.GetInt ("levelConditions");
+        PlayerPrefs.SetInt ("levelConditions", current_level);
         Application.LoadLevel("Main_Menu");
 	}
 
@@ -817,7 +817,7 @@ public class gamecntroler : MonoBehaviour
 		PlayerPrefs.SetInt ("levelConditions", levelup + 1);
 		levelscompletlist = true;
 		splashobj.SetActive (true);
-		Application.LoadLevel (4);
+		Application.LoadLevel (sceneindex);
 		splashobj.SetActive (true);
     }
 
@@ -836,7 +836,7 @@ public class gamecntroler : MonoBehaviour
             int levelup = PlayerPrefs.GetInt("levelConditions");
             PlayerPrefs.SetInt("levelConditions", levelup + 1);
             splashobj.SetActive (true);
-            Application.LoadLevel(4);
+            Application.LoadLevel(sceneindex);
         }
     }
 
@@ -853,7 +853,7 @@ public class gamecntroler : MonoBehaviour
 		int levelshow = PlayerPrefs.GetInt ("levelConditions");
 		PlayerPrefs.SetInt ("levelConditions", levelshow);
 		splashobj.SetActive (true);
-		Application.LoadLevel (4);
+		Application.LoadLevel (sceneindex);
 		splashobj.SetActive (true);
 
 
