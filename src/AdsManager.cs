@@ -95,9 +95,8 @@ public class AdsManager : MonoBehaviour {
         AdColony.AppOptions appOptions = new AdColony.AppOptions();
         appOptions.UserId = "foo";
         appOptions.AdOrientation = AdColony.AdOrientationType.AdColonyOrientationAll;
-        string[] strArray = new string[] { zoneID };
         adcolonyZoneID = zoneID;
-        AdColony.Ads.Configure(AppID, appOptions, strArray);
+        AdColony.Ads.Configure(AppID, appOptions, new string[] { zoneID });
         // Handlers go in before the first request so its result reaches _ad. They are added, not
         // replaced, on every initAdcolonyAds call.
         RegisterForAdsCallbacks();
@@ -228,7 +227,6 @@ public class AdsManager : MonoBehaviour {
     public void RequestRewardBasedVideo(string rewardedID) {
         // RewardBasedVideoAd.Instance is shared. The handlers are added on the first call only,
         // so the reloads from ShowRewardBasedVideo and HandleRewardBasedVideoClosed reuse them.
-        string adUnitId = rewardedID;
         // Stored so those later reloads reuse the same unit id.
         rewardedVideoID = rewardedID;
         if (rewardBasedVideo == null) {
@@ -241,7 +239,7 @@ public class AdsManager : MonoBehaviour {
             rewardBasedVideo.OnAdClosed += this.HandleRewardBasedVideoClosed;
             rewardBasedVideo.OnAdLeavingApplication += this.HandleRewardBasedVideoLeftApplication;
         }
-        this.rewardBasedVideo.LoadAd(createAdRequest(), adUnitId);
+        this.rewardBasedVideo.LoadAd(createAdRequest(), rewardedID);
     }
 
     private AdRequest createAdRequest() {
@@ -267,7 +265,6 @@ public class AdsManager : MonoBehaviour {
     public void initSmallNativeAd(string nativeID, int width, int height, AdPosition smallNativePos) {
         // A null or empty id leaves the previous settings untouched.
         if (nativeID != string.Empty && nativeID != null) {
-            string adUnitId = nativeID;
             nativeAdID = nativeID;
             this.Nativeheight = height;
             this.Nativewidth = width;
@@ -276,7 +273,6 @@ public class AdsManager : MonoBehaviour {
     }
     public void initMediumNativeAd(string nativeID, int width, int height, AdPosition NativeAdPosition) {
         if (nativeID != string.Empty && nativeID != null) {
-            string adUnitId = nativeID;
             MediumNativeAdID = nativeID;
             this.mediumNativeheight = height;
             this.mediumNativewidth = width;
@@ -285,7 +281,6 @@ public class AdsManager : MonoBehaviour {
     }
     public void initLargeNativeAd(string nativeID, int width, int height, AdPosition largeNativePos) {
         if (nativeID != string.Empty && nativeID != null) {
-            string adUnitId = nativeID;
             largeNativeAdID = nativeID;
             this.largeNativeheight = height;
             this.largeNativewidth = width;
@@ -361,9 +356,8 @@ public class AdsManager : MonoBehaviour {
 
     //interstitial.........
     public void initAdmobInterstitial(string interstitialID) {
-        string adUnitId = interstitialID;
         // One InterstitialAd is reused; closing it triggers a reload through admobClosed.
-        interstitial = new InterstitialAd(adUnitId);
+        interstitial = new InterstitialAd(interstitialID);
         AdRequest request = new AdRequest.Builder().Build();
         interstitial.LoadAd(request);
         interstitial.OnAdClosed += this.admobClosed;
